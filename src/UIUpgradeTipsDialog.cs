@@ -1,0 +1,25 @@
+using UnityEngine;
+
+public class UIUpgradeTipsDialog : MonoBehaviour
+{
+	public void ClickNo()
+	{
+		SingletonUnity<UITopMenu>.Prop_0.CloseDialog();
+	}
+	
+	public void ClickoK()
+	{
+		// Closes first so the stack entry is popped before leaving the level.
+		SingletonUnity<UITopMenu>.Prop_0.CloseDialog();
+		SingletonDontDestoryUnity<GameManger>.Prop_0.ExitGamein(MenuUIManager.UIState.ShopWeaponUpgradeState);
+			
+	}
+	
+	/// <summary>
+	/// Destroys rather than hides, so UITopMenu builds a new instance on the next open.
+	/// </summary>
+	public void CloseDialog()
+	{
+		GameObject.Destroy(this.gameObject);
+	}
+}
