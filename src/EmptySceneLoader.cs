@@ -1,0 +1,12 @@
+using UnityEngine;
+
+/// <summary>
+/// The "Empty" scene's loader: a scene change passes through it to the scene named by String_0.
+/// </summary>
+public class EmptySceneLoader : MonoBehaviour
+{
+	void Start()
+	{
+		Application.LoadLevel(SingletonDontDestoryUnity<GameManger>.Prop_0.String_0);
+	}
+}

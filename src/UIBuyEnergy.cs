@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class UIBuyEnergy : MonoBehaviour
+{
+	public void OpenDialog()
+	{
+		NGUITools.SetActive(this.gameObject, true);
+	}
+
+	public void CloseDialog()
+	{
+		NGUITools.SetActive(this.gameObject, false);
+	}
+}
