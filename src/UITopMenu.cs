@@ -272,6 +272,7 @@ public class UITopMenu : SingletonUnity<UITopMenu>
             this.openButton = false;
             this.SetBkAndOptionEnable(false);
             this.SetEnableOptions(false);			
+            this.dialogList.Add(13);
         }
 	}
 
@@ -543,8 +544,8 @@ public class UITopMenu : SingletonUnity<UITopMenu>
     {
         if (base.gameObject.active)
         {
-            this.BkObj.SetActive(enable);
-            this.OptionObj.SetActive(!enable);
+            this.BkObj.SetActive(!enable);
+            this.OptionObj.SetActive(enable);
         }
     }
 
