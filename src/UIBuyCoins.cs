@@ -1,23 +1,6 @@
-using UnityEngine;
-
-public class UIBuyCoins : MonoBehaviour
+/// <summary>
+/// The coin and diamond shop. Pages: 0 coins, 1 diamonds.
+/// </summary>
+public class UIBuyCoins : UIPagedDialog
 {
-	/// <summary>
-	/// One object a page: 0 coins, 1 diamonds.
-	/// </summary>
-	public GameObject[] Pages;
-
-	public void OpenDialog(int type)
-	{
-		NGUITools.SetActive(this.gameObject, true);
-		for (int i = 0; i < this.Pages.Length; i++)
-		{
-			NGUITools.SetActive(this.Pages[i], i == type);
-		}
-	}
-
-	public void CloseDialog()
-	{
-		NGUITools.SetActive(this.gameObject, false);
-	}
 }
