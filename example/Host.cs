@@ -78,15 +78,15 @@ public static class Host
 	public static string Show()
 	{
 		StringBuilder text = new StringBuilder("scene " + Application.loadedLevelName);
-		if (SingletonUnity<MenuUIManager>.Boolean_0)
+		if (SingletonUnity<MenuUIManager>.HasInstance)
 		{
-			text.Append(", menu " + SingletonUnity<MenuUIManager>.Prop_0.UIState_0);
+			text.Append(", menu " + SingletonUnity<MenuUIManager>.Instance.UIState_0);
 		}
-		if (SingletonUnity<GameInUIManager>.Boolean_0)
+		if (SingletonUnity<GameInUIManager>.HasInstance)
 		{
-			text.Append(", game " + SingletonUnity<GameInUIManager>.Prop_0.State_0);
+			text.Append(", game " + SingletonUnity<GameInUIManager>.Instance.State_0);
 		}
-		UITopMenu top = SingletonUnity<UITopMenu>.Prop_0;
+		UITopMenu top = SingletonUnity<UITopMenu>.Instance;
 		if (top != null && top.gameObject.active)
 		{
 			text.AppendFormat("\ntop: coins {0}, diamonds {1}, level {2}, progress {3}, energy icons {4}, BkObj {5}, OptionObj {6}",
@@ -134,7 +134,7 @@ public static class Host
 	/// </summary>
 	private static void Build(string scene)
 	{
-		if (!SingletonDontDestoryUnity<GameManger>.Boolean_0)
+		if (!SingletonDontDestoryUnity<GameManger>.HasInstance)
 		{
 			new GameObject("GameManger").AddComponent<GameManger>();
 		}
@@ -152,7 +152,7 @@ public static class Host
 		else
 		{
 			new GameObject("GameInUIManager").AddComponent<GameInUIManager>();
-			SingletonDontDestoryUnity<GameManger>.Prop_0.LevelManager_0.LevelData_0 = new LevelData { ScenceName = scene, LevelName = scene };
+			SingletonDontDestoryUnity<GameManger>.Instance.LevelManager_0.LevelData_0 = new LevelData { ScenceName = scene, LevelName = scene };
 		}
 	}
 

@@ -20,7 +20,7 @@ public class AchievementManager : Singleton<AchievementManager>
 		PlayerPrefs.SetInt("AchievementSummoner", count);
 		if (count == this.summoner.Goal)
 		{
-			SingletonUnity<UITopMenu>.Prop_0.Toast(this.summoner, 3f);
+			SingletonUnity<UITopMenu>.Instance.Toast(this.summoner, 3f);
 		}
 	}
 }

@@ -7,6 +7,6 @@ public class EmptySceneLoader : MonoBehaviour
 {
 	void Start()
 	{
-		Application.LoadLevel(SingletonDontDestoryUnity<GameManger>.Prop_0.String_0);
+		Application.LoadLevel(SingletonDontDestoryUnity<GameManger>.Instance.String_0);
 	}
 }

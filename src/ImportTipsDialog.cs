@@ -22,13 +22,13 @@ public class ImportTipsDialog : MonoBehaviour
 
 	public void ClickYes()
 	{
-		SingletonUnity<UITopMenu>.Prop_0.CloseDialog();
+		SingletonUnity<UITopMenu>.Instance.CloseDialog();
 		this.fun0(this.ob[0]);
 	}
 
 	public void ClickNo()
 	{
-		SingletonUnity<UITopMenu>.Prop_0.CloseDialog();
+		SingletonUnity<UITopMenu>.Instance.CloseDialog();
 		this.fun1(this.ob[0]);
 	}
 

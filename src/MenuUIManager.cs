@@ -34,7 +34,7 @@ public class MenuUIManager : SingletonUnity<MenuUIManager>
 
 	void Start()
 	{
-		this.UIState_0 = SingletonDontDestoryUnity<GameManger>.Prop_0.UIState_0;
+		this.UIState_0 = SingletonDontDestoryUnity<GameManger>.Instance.UIState_0;
 	}
 
 	public void BackPreState()

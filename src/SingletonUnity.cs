@@ -1,30 +1,30 @@
 using UnityEngine;
 
 /// <summary>
-/// Prop_0 is the live instance, set in Awake and cleared in OnDestroy.
+/// Instance is set in Awake and cleared in OnDestroy.
 /// </summary>
 public class SingletonUnity<T> : MonoBehaviour where T : SingletonUnity<T>
 {
-	public static T Prop_0 { get; private set; }
+	public static T Instance { get; private set; }
 
-	public static bool Boolean_0
+	public static bool HasInstance
 	{
 		get
 		{
-			return Prop_0 != null;
+			return Instance != null;
 		}
 	}
 
 	protected virtual void Awake()
 	{
-		Prop_0 = (T)this;
+		Instance = (T)this;
 	}
 
 	protected virtual void OnDestroy()
 	{
-		if (Prop_0 == this)
+		if (Instance == this)
 		{
-			Prop_0 = null;
+			Instance = null;
 		}
 	}
 }
@@ -45,7 +45,7 @@ public class Singleton<T> where T : new()
 {
 	private static T instance;
 
-	public static T Prop_0
+	public static T Instance
 	{
 		get
 		{

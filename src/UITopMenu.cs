@@ -149,14 +149,14 @@ public class UITopMenu : SingletonUnity<UITopMenu>
 
     public void ClickBackButton()
     {
-        if (SingletonUnity<MenuUIManager>.Boolean_0 && this.isDiableTopInputDestoryNumber < 2)
+        if (SingletonUnity<MenuUIManager>.HasInstance && this.isDiableTopInputDestoryNumber < 2)
         {
-            SingletonUnity<MenuUIManager>.Prop_0.BackPreState();
+            SingletonUnity<MenuUIManager>.Instance.BackPreState();
         }
 
-		if(SingletonUnity<GameInUIManager>.Boolean_0 && this.isDiableTopInputDestoryNumber < 2)
+		if(SingletonUnity<GameInUIManager>.HasInstance && this.isDiableTopInputDestoryNumber < 2)
 		{
-			SingletonUnity<GameInUIManager>.Prop_0.BackState(true);
+			SingletonUnity<GameInUIManager>.Instance.BackState(true);
 		}
     }
 
@@ -171,7 +171,7 @@ public class UITopMenu : SingletonUnity<UITopMenu>
                 this.openButton = this.OptionObj.active;
                 this.SetEnableOptions(false);
                 this.dialogList.Add(2);
-                SingletonDontDestoryUnity<GameManger>.Prop_0.DisableFeatureView();
+                SingletonDontDestoryUnity<GameManger>.Instance.DisableFeatureView();
             }
         }
     }
@@ -184,8 +184,8 @@ public class UITopMenu : SingletonUnity<UITopMenu>
             this.openButton = this.OptionObj.active;
             this.SetEnableOptions(false);
             dialogList.Add(0);
-            SingletonDontDestoryUnity<GameManger>.Prop_0.DisableFeatureView();
-            SingletonDontDestoryUnity<GameManger>.Prop_0.FlurrySend(GameManger.string_24, GameManger.string_25, PlayerDataManager.GetPlayerLevel().ToString());
+            SingletonDontDestoryUnity<GameManger>.Instance.DisableFeatureView();
+            SingletonDontDestoryUnity<GameManger>.Instance.FlurrySend(GameManger.string_24, GameManger.string_25, PlayerDataManager.GetPlayerLevel().ToString());
         }
         else if (this.dialogList.Contains(0))
         {
@@ -205,8 +205,8 @@ public class UITopMenu : SingletonUnity<UITopMenu>
             this.openButton = this.OptionObj.active;
             this.SetEnableOptions(false);
             dialogList.Add(0);
-            SingletonDontDestoryUnity<GameManger>.Prop_0.DisableFeatureView();
-            SingletonDontDestoryUnity<GameManger>.Prop_0.FlurrySend(GameManger.string_24, GameManger.string_26, PlayerDataManager.GetPlayerLevel().ToString());
+            SingletonDontDestoryUnity<GameManger>.Instance.DisableFeatureView();
+            SingletonDontDestoryUnity<GameManger>.Instance.FlurrySend(GameManger.string_24, GameManger.string_26, PlayerDataManager.GetPlayerLevel().ToString());
         }
         else
         {
@@ -316,7 +316,7 @@ public class UITopMenu : SingletonUnity<UITopMenu>
 
                         // This dialog sits over the revive dialog, whose background and option
                         // button are hidden. Hide them again after the reset.
-                        if (SingletonUnity<GameInUIManager>.Boolean_0 && SingletonUnity<GameInUIManager>.Prop_0.State_0 == GameInUIManager.State.GamePreOverState)
+                        if (SingletonUnity<GameInUIManager>.HasInstance && SingletonUnity<GameInUIManager>.Instance.State_0 == GameInUIManager.State.GamePreOverState)
                         {
                             this.SetBkAndOptionEnable(false);
                         }
@@ -339,7 +339,7 @@ public class UITopMenu : SingletonUnity<UITopMenu>
                         // one.
                         if (this.dialogList.Count == 0)
                         {
-                            SingletonUnity<GameInUIManager>.Prop_0.ReturnPause();
+                            SingletonUnity<GameInUIManager>.Instance.ReturnPause();
                         }
                         break;
                     }
@@ -420,26 +420,26 @@ public class UITopMenu : SingletonUnity<UITopMenu>
             {
                 this.SetEnableOptions(false);
 
-                if (SingletonUnity<MenuUIManager>.Boolean_0)
+                if (SingletonUnity<MenuUIManager>.HasInstance)
                 {
-                    SingletonUnity<MenuUIManager>.Prop_0.SetBackButtonEnable(true);
+                    SingletonUnity<MenuUIManager>.Instance.SetBackButtonEnable(true);
 
-                    if (SingletonUnity<MenuUIManager>.Prop_0.UIState_0 != MenuUIManager.UIState.ShowMissionState && SingletonUnity<MenuUIManager>.Prop_0.UIState_0 != MenuUIManager.UIState.ShowWeaponState)
+                    if (SingletonUnity<MenuUIManager>.Instance.UIState_0 != MenuUIManager.UIState.ShowMissionState && SingletonUnity<MenuUIManager>.Instance.UIState_0 != MenuUIManager.UIState.ShowWeaponState)
                     {
-                        if (SingletonUnity<MenuUIManager>.Prop_0.UIState_0 == MenuUIManager.UIState.ShowMenuState)
+                        if (SingletonUnity<MenuUIManager>.Instance.UIState_0 == MenuUIManager.UIState.ShowMenuState)
                         {
                             this.SetEnableOptions(true);
                         }
                     }
-                    else if (SingletonUnity<UITopMenu>.Prop_0.Boolean_1)
+                    else if (SingletonUnity<UITopMenu>.Instance.Boolean_1)
                     {
-                        SingletonDontDestoryUnity<GameManger>.Prop_0.showFeatureView(0);
+                        SingletonDontDestoryUnity<GameManger>.Instance.showFeatureView(0);
                     }
                 }
 
-                if (SingletonUnity<GameInUIManager>.Boolean_0 && SingletonUnity<GameInUIManager>.Prop_0.State_0 == GameInUIManager.State.GamePauseState)
+                if (SingletonUnity<GameInUIManager>.HasInstance && SingletonUnity<GameInUIManager>.Instance.State_0 == GameInUIManager.State.GamePauseState)
                 {
-                    SingletonDontDestoryUnity<GameManger>.Prop_0.showFeatureView(1);
+                    SingletonDontDestoryUnity<GameManger>.Instance.showFeatureView(1);
                 }
             }
         }
@@ -483,13 +483,13 @@ public class UITopMenu : SingletonUnity<UITopMenu>
             this.openButton = false;
             this.SetEnableOptions(false);
             this.dialogList.Add(9);
-            SingletonDontDestoryUnity<GameManger>.Prop_0.FlurrySend(GameManger.string_33);
+            SingletonDontDestoryUnity<GameManger>.Instance.FlurrySend(GameManger.string_33);
         }
     }
 
     public void OpenLevelUpDialog()
     {
-        if (this.dialogList.Count == 0 && SingletonUnity<GameInUIManager>.Boolean_0)
+        if (this.dialogList.Count == 0 && SingletonUnity<GameInUIManager>.HasInstance)
         {
             this.uiPlayerLevelUp.OpenDialog();
             this.openButton = false;
@@ -594,11 +594,11 @@ public class UITopMenu : SingletonUnity<UITopMenu>
             // Type 0 reports one analytics event pair and every other type reports another.
             if (type == 0)
             {
-                SingletonDontDestoryUnity<GameManger>.Prop_0.FlurrySend(GameManger.string_17, GameManger.string_18, PlayerDataManager.GetPlayerLevel().ToString());
+                SingletonDontDestoryUnity<GameManger>.Instance.FlurrySend(GameManger.string_17, GameManger.string_18, PlayerDataManager.GetPlayerLevel().ToString());
             }
             else
             {
-                SingletonDontDestoryUnity<GameManger>.Prop_0.FlurrySend(GameManger.string_2, GameManger.string_3, PlayerDataManager.GetPlayerLevel().ToString());
+                SingletonDontDestoryUnity<GameManger>.Instance.FlurrySend(GameManger.string_2, GameManger.string_3, PlayerDataManager.GetPlayerLevel().ToString());
             }
         }
     }
@@ -620,11 +620,11 @@ public class UITopMenu : SingletonUnity<UITopMenu>
 
         if (type == 0)
         {
-            SingletonDontDestoryUnity<GameManger>.Prop_0.FlurrySend(GameManger.string_17, GameManger.string_19, PlayerDataManager.GetPlayerLevel().ToString());
+            SingletonDontDestoryUnity<GameManger>.Instance.FlurrySend(GameManger.string_17, GameManger.string_19, PlayerDataManager.GetPlayerLevel().ToString());
         }
         else
         {
-            SingletonDontDestoryUnity<GameManger>.Prop_0.FlurrySend(GameManger.string_2, GameManger.string_4, PlayerDataManager.GetPlayerLevel().ToString());
+            SingletonDontDestoryUnity<GameManger>.Instance.FlurrySend(GameManger.string_2, GameManger.string_4, PlayerDataManager.GetPlayerLevel().ToString());
         }
 	}
 

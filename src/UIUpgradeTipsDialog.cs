@@ -4,14 +4,14 @@ public class UIUpgradeTipsDialog : MonoBehaviour
 {
 	public void ClickNo()
 	{
-		SingletonUnity<UITopMenu>.Prop_0.CloseDialog();
+		SingletonUnity<UITopMenu>.Instance.CloseDialog();
 	}
 	
 	public void ClickoK()
 	{
 		// Closes first so the stack entry is popped before leaving the level.
-		SingletonUnity<UITopMenu>.Prop_0.CloseDialog();
-		SingletonDontDestoryUnity<GameManger>.Prop_0.ExitGamein(MenuUIManager.UIState.ShopWeaponUpgradeState);
+		SingletonUnity<UITopMenu>.Instance.CloseDialog();
+		SingletonDontDestoryUnity<GameManger>.Instance.ExitGamein(MenuUIManager.UIState.ShopWeaponUpgradeState);
 			
 	}
 	

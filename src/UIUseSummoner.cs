@@ -22,55 +22,55 @@ public class UIUseSummoner : MonoBehaviour
         {
             // The revive dialog stays on the stack under the buy-coin dialog, so closing the shop
             // returns here.
-            SingletonUnity<UITopMenu>.Prop_0.OpenBuyCoinDialog(1, -num);
-            SingletonUnity<UITopMenu>.Prop_0.SetEnableOptions(false);
+            SingletonUnity<UITopMenu>.Instance.OpenBuyCoinDialog(1, -num);
+            SingletonUnity<UITopMenu>.Instance.SetEnableOptions(false);
             return;
         }
         else
         {
             // Pop this dialog before the scene reload below.
-            SingletonUnity<UITopMenu>.Prop_0.CloseDialog();
+            SingletonUnity<UITopMenu>.Instance.CloseDialog();
         }
 
-        Singleton<AchievementManager>.Prop_0.AddAchievementSummoner();
+        Singleton<AchievementManager>.Instance.AddAchievementSummoner();
 
-        LevelData levelData = SingletonDontDestoryUnity<GameManger>.Prop_0.LevelManager_0.LevelData_0;
+        LevelData levelData = SingletonDontDestoryUnity<GameManger>.Instance.LevelManager_0.LevelData_0;
         string scenceName = levelData.ScenceName;
 
         // Flags the next load of the level as a revive. The level scene is reloaded by passing
         // through the "Empty" scene, with String_0 naming it.
         PlayerDataManager.SetUseAgain(true);
 
-        SingletonDontDestoryUnity<GameManger>.Prop_0.String_0 = scenceName;
-        SingletonDontDestoryUnity<GameManger>.Prop_0.UnloadResources();        
-        SingletonDontDestoryUnity<GameManger>.Prop_0.FlurrySend(GameManger.string_10, GameManger.string_16, levelData.LevelName);
+        SingletonDontDestoryUnity<GameManger>.Instance.String_0 = scenceName;
+        SingletonDontDestoryUnity<GameManger>.Instance.UnloadResources();        
+        SingletonDontDestoryUnity<GameManger>.Instance.FlurrySend(GameManger.string_10, GameManger.string_16, levelData.LevelName);
         Application.LoadLevel("Empty");
     }
 
     public void ClickCancel()
     {
-        SingletonUnity<UITopMenu>.Prop_0.CloseDialog();
+        SingletonUnity<UITopMenu>.Instance.CloseDialog();
         // Closes first, then moves to game over, so the empty-stack handling in CloseDialog runs
         // before the state change.
-        SingletonUnity<GameInUIManager>.Prop_0.SetState(GameInUIManager.State.GameOverState);
+        SingletonUnity<GameInUIManager>.Instance.SetState(GameInUIManager.State.GameOverState);
     }
 
     public void ClickUse()//使用召唤师使游戏重新加载，加上召唤师标记
     {
-        SingletonUnity<UITopMenu>.Prop_0.CloseDialog();
+        SingletonUnity<UITopMenu>.Instance.CloseDialog();
 
         PlayerDataManager.UseSummoner();
 
-        Singleton<AchievementManager>.Prop_0.AddAchievementSummoner();
+        Singleton<AchievementManager>.Instance.AddAchievementSummoner();
 
-        LevelData levelData = SingletonDontDestoryUnity<GameManger>.Prop_0.LevelManager_0.LevelData_0;
+        LevelData levelData = SingletonDontDestoryUnity<GameManger>.Instance.LevelManager_0.LevelData_0;
         string scenceName = levelData.ScenceName;
 
         PlayerDataManager.SetUseAgain(true);
 
-        SingletonDontDestoryUnity<GameManger>.Prop_0.String_0 = scenceName;
-        SingletonDontDestoryUnity<GameManger>.Prop_0.UnloadResources();
-        SingletonDontDestoryUnity<GameManger>.Prop_0.FlurrySend(GameManger.string_10, GameManger.string_15, levelData.LevelName);
+        SingletonDontDestoryUnity<GameManger>.Instance.String_0 = scenceName;
+        SingletonDontDestoryUnity<GameManger>.Instance.UnloadResources();
+        SingletonDontDestoryUnity<GameManger>.Instance.FlurrySend(GameManger.string_10, GameManger.string_15, levelData.LevelName);
         Application.LoadLevel("Empty");
     }
 
@@ -100,7 +100,7 @@ public class UIUseSummoner : MonoBehaviour
 
     private void ShowInfo()
     {
-        LevelManager levelManager= SingletonDontDestoryUnity<GameManger>.Prop_0.LevelManager_0;
+        LevelManager levelManager= SingletonDontDestoryUnity<GameManger>.Instance.LevelManager_0;
         LevelInfo.text= StringUtil.GetPlayingObjectInfoStr(levelManager);
         showPriceLable.text = 10.ToString();
     }

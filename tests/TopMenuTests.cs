@@ -15,18 +15,18 @@ public class TopMenuTests
 		Application.sceneBuilder = scene => { };
 		Application.LoadLevel("");
 		Application.Frame(0);
-		if (SingletonDontDestoryUnity<GameManger>.Boolean_0)
+		if (SingletonDontDestoryUnity<GameManger>.HasInstance)
 		{
-			UnityEngine.Object.Destroy(SingletonDontDestoryUnity<GameManger>.Prop_0.gameObject);
+			UnityEngine.Object.Destroy(SingletonDontDestoryUnity<GameManger>.Instance.gameObject);
 		}
 		PlayerPrefs.DeleteAll();
 	}
 
-	static UITopMenu Top { get { return SingletonUnity<UITopMenu>.Prop_0; } }
+	static UITopMenu Top { get { return SingletonUnity<UITopMenu>.Instance; } }
 
-	static GameInUIManager Game { get { return SingletonUnity<GameInUIManager>.Prop_0; } }
+	static GameInUIManager Game { get { return SingletonUnity<GameInUIManager>.Instance; } }
 
-	static MenuUIManager Menu { get { return SingletonUnity<MenuUIManager>.Prop_0; } }
+	static MenuUIManager Menu { get { return SingletonUnity<MenuUIManager>.Instance; } }
 
 	static void LoadRevive(string scene)
 	{
