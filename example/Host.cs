@@ -80,11 +80,11 @@ public static class Host
 		StringBuilder text = new StringBuilder("scene " + Application.loadedLevelName);
 		if (SingletonUnity<MenuUIManager>.HasInstance)
 		{
-			text.Append(", menu " + SingletonUnity<MenuUIManager>.Instance.UIState_0);
+			text.Append(", menu " + SingletonUnity<MenuUIManager>.Instance.CurrentState);
 		}
 		if (SingletonUnity<GameInUIManager>.HasInstance)
 		{
-			text.Append(", game " + SingletonUnity<GameInUIManager>.Instance.State_0);
+			text.Append(", game " + SingletonUnity<GameInUIManager>.Instance.CurrentState);
 		}
 		UITopMenu top = SingletonUnity<UITopMenu>.Instance;
 		if (top != null && top.gameObject.active)
@@ -152,7 +152,7 @@ public static class Host
 		else
 		{
 			new GameObject("GameInUIManager").AddComponent<GameInUIManager>();
-			SingletonDontDestoryUnity<GameManger>.Instance.LevelManager_0.LevelData_0 = new LevelData { ScenceName = scene, LevelName = scene };
+			SingletonDontDestoryUnity<GameManger>.Instance.LevelManager.CurrentLevelData = new LevelData { ScenceName = scene, LevelName = scene };
 		}
 	}
 

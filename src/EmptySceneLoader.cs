@@ -1,12 +1,12 @@
 using UnityEngine;
 
 /// <summary>
-/// The "Empty" scene's loader: a scene change passes through it to the scene named by String_0.
+/// The "Empty" scene's loader: a scene change passes through it to the scene named by NextSceneName.
 /// </summary>
 public class EmptySceneLoader : MonoBehaviour
 {
 	void Start()
 	{
-		Application.LoadLevel(SingletonDontDestoryUnity<GameManger>.Instance.String_0);
+		Application.LoadLevel(SingletonDontDestoryUnity<GameManger>.Instance.NextSceneName);
 	}
 }

@@ -12,15 +12,15 @@ public class GameInUIManager : SingletonUnity<GameInUIManager>
 
 	private State preState;
 
-	public State State_0 { get; private set; }
+	public State CurrentState { get; private set; }
 
 	/// <summary>
 	/// Keeps the state it leaves, for BackState.
 	/// </summary>
 	public void SetState(State state)
 	{
-		this.preState = this.State_0;
-		this.State_0 = state;
+		this.preState = this.CurrentState;
+		this.CurrentState = state;
 	}
 
 	public void BackState(bool byBackButton)

@@ -18,17 +18,17 @@ public class GameManger : SingletonDontDestoryUnity<GameManger>
 	public static string string_26 = "string_26";
 	public static string string_33 = "string_33";
 
-	public LevelManager LevelManager_0 = new LevelManager();
+	public LevelManager LevelManager = new LevelManager();
 
 	/// <summary>
 	/// The scene that the "Empty" scene loads next.
 	/// </summary>
-	public string String_0;
+	public string NextSceneName;
 
 	/// <summary>
 	/// The state that the menu opens in, kept by ExitGamein.
 	/// </summary>
-	public MenuUIManager.UIState UIState_0;
+	public MenuUIManager.UIState MenuStartState;
 
 	// The analytics service is not part of this build, so events go to the log.
 	public void FlurrySend(string eventName)
@@ -61,8 +61,8 @@ public class GameManger : SingletonDontDestoryUnity<GameManger>
 	/// </summary>
 	public void ExitGamein(MenuUIManager.UIState state)
 	{
-		this.UIState_0 = state;
-		this.String_0 = "Menu";
+		this.MenuStartState = state;
+		this.NextSceneName = "Menu";
 		this.UnloadResources();
 		Application.LoadLevel("Empty");
 	}

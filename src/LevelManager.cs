@@ -3,7 +3,7 @@ public class LevelManager
 	/// <summary>
 	/// The level being played.
 	/// </summary>
-	public LevelData LevelData_0;
+	public LevelData CurrentLevelData;
 }
 
 public class LevelData

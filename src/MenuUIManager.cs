@@ -19,7 +19,7 @@ public class MenuUIManager : SingletonUnity<MenuUIManager>
 	/// <summary>
 	/// Setting it keeps the state it leaves, for BackPreState.
 	/// </summary>
-	public UIState UIState_0
+	public UIState CurrentState
 	{
 		get
 		{
@@ -34,12 +34,12 @@ public class MenuUIManager : SingletonUnity<MenuUIManager>
 
 	void Start()
 	{
-		this.UIState_0 = SingletonDontDestoryUnity<GameManger>.Instance.UIState_0;
+		this.CurrentState = SingletonDontDestoryUnity<GameManger>.Instance.MenuStartState;
 	}
 
 	public void BackPreState()
 	{
-		this.UIState_0 = this.preState;
+		this.CurrentState = this.preState;
 	}
 
 	public void SetBackButtonEnable(bool enable)

@@ -2,6 +2,6 @@ public static class StringUtil
 {
 	public static string GetPlayingObjectInfoStr(LevelManager levelManager)
 	{
-		return levelManager.LevelData_0.LevelName;
+		return levelManager.CurrentLevelData.LevelName;
 	}
 }

@@ -106,7 +106,7 @@ public class UITopMenu : SingletonUnity<UITopMenu>
         }
     }
 
-    public GameObject GameObject_0
+    public GameObject OptionButton
     {
         get
         {
@@ -316,7 +316,7 @@ public class UITopMenu : SingletonUnity<UITopMenu>
 
                         // This dialog sits over the revive dialog, whose background and option
                         // button are hidden. Hide them again after the reset.
-                        if (SingletonUnity<GameInUIManager>.HasInstance && SingletonUnity<GameInUIManager>.Instance.State_0 == GameInUIManager.State.GamePreOverState)
+                        if (SingletonUnity<GameInUIManager>.HasInstance && SingletonUnity<GameInUIManager>.Instance.CurrentState == GameInUIManager.State.GamePreOverState)
                         {
                             this.SetBkAndOptionEnable(false);
                         }
@@ -424,9 +424,9 @@ public class UITopMenu : SingletonUnity<UITopMenu>
                 {
                     SingletonUnity<MenuUIManager>.Instance.SetBackButtonEnable(true);
 
-                    if (SingletonUnity<MenuUIManager>.Instance.UIState_0 != MenuUIManager.UIState.ShowMissionState && SingletonUnity<MenuUIManager>.Instance.UIState_0 != MenuUIManager.UIState.ShowWeaponState)
+                    if (SingletonUnity<MenuUIManager>.Instance.CurrentState != MenuUIManager.UIState.ShowMissionState && SingletonUnity<MenuUIManager>.Instance.CurrentState != MenuUIManager.UIState.ShowWeaponState)
                     {
-                        if (SingletonUnity<MenuUIManager>.Instance.UIState_0 == MenuUIManager.UIState.ShowMenuState)
+                        if (SingletonUnity<MenuUIManager>.Instance.CurrentState == MenuUIManager.UIState.ShowMenuState)
                         {
                             this.SetEnableOptions(true);
                         }
@@ -437,7 +437,7 @@ public class UITopMenu : SingletonUnity<UITopMenu>
                     }
                 }
 
-                if (SingletonUnity<GameInUIManager>.HasInstance && SingletonUnity<GameInUIManager>.Instance.State_0 == GameInUIManager.State.GamePauseState)
+                if (SingletonUnity<GameInUIManager>.HasInstance && SingletonUnity<GameInUIManager>.Instance.CurrentState == GameInUIManager.State.GamePauseState)
                 {
                     SingletonDontDestoryUnity<GameManger>.Instance.showFeatureView(1);
                 }
@@ -463,7 +463,7 @@ public class UITopMenu : SingletonUnity<UITopMenu>
     {
         if (!this.dialogList.Contains(0))
         {
-            this.openButton = this.GameObject_0.active;
+            this.openButton = this.OptionButton.active;
             this.dialogList.Add(1);
             this.gameOverBuyCoinDialog.OpenDialog(type, needNumber);
         }

@@ -34,14 +34,14 @@ public class UIUseSummoner : MonoBehaviour
 
         Singleton<AchievementManager>.Instance.AddAchievementSummoner();
 
-        LevelData levelData = SingletonDontDestoryUnity<GameManger>.Instance.LevelManager_0.LevelData_0;
+        LevelData levelData = SingletonDontDestoryUnity<GameManger>.Instance.LevelManager.CurrentLevelData;
         string scenceName = levelData.ScenceName;
 
         // Flags the next load of the level as a revive. The level scene is reloaded by passing
-        // through the "Empty" scene, with String_0 naming it.
+        // through the "Empty" scene, with NextSceneName naming it.
         PlayerDataManager.SetUseAgain(true);
 
-        SingletonDontDestoryUnity<GameManger>.Instance.String_0 = scenceName;
+        SingletonDontDestoryUnity<GameManger>.Instance.NextSceneName = scenceName;
         SingletonDontDestoryUnity<GameManger>.Instance.UnloadResources();        
         SingletonDontDestoryUnity<GameManger>.Instance.FlurrySend(GameManger.string_10, GameManger.string_16, levelData.LevelName);
         Application.LoadLevel("Empty");
@@ -63,12 +63,12 @@ public class UIUseSummoner : MonoBehaviour
 
         Singleton<AchievementManager>.Instance.AddAchievementSummoner();
 
-        LevelData levelData = SingletonDontDestoryUnity<GameManger>.Instance.LevelManager_0.LevelData_0;
+        LevelData levelData = SingletonDontDestoryUnity<GameManger>.Instance.LevelManager.CurrentLevelData;
         string scenceName = levelData.ScenceName;
 
         PlayerDataManager.SetUseAgain(true);
 
-        SingletonDontDestoryUnity<GameManger>.Instance.String_0 = scenceName;
+        SingletonDontDestoryUnity<GameManger>.Instance.NextSceneName = scenceName;
         SingletonDontDestoryUnity<GameManger>.Instance.UnloadResources();
         SingletonDontDestoryUnity<GameManger>.Instance.FlurrySend(GameManger.string_10, GameManger.string_15, levelData.LevelName);
         Application.LoadLevel("Empty");
@@ -100,7 +100,7 @@ public class UIUseSummoner : MonoBehaviour
 
     private void ShowInfo()
     {
-        LevelManager levelManager= SingletonDontDestoryUnity<GameManger>.Instance.LevelManager_0;
+        LevelManager levelManager= SingletonDontDestoryUnity<GameManger>.Instance.LevelManager;
         LevelInfo.text= StringUtil.GetPlayingObjectInfoStr(levelManager);
         showPriceLable.text = 10.ToString();
     }

@@ -181,9 +181,9 @@ public class TopMenuTests
 		Top.ClickGameInBuyDrink();
 		Assert.Equal(new[] { true, false }, Shown(Top.GameInBuy.Pages));
 		Top.CloseDialog();
-		Assert.Equal(GameInUIManager.State.GamePlayingState, Game.State_0);
+		Assert.Equal(GameInUIManager.State.GamePlayingState, Game.CurrentState);
 		Top.CloseDialog();
-		Assert.Equal(GameInUIManager.State.GamePauseState, Game.State_0);
+		Assert.Equal(GameInUIManager.State.GamePauseState, Game.CurrentState);
 	}
 
 	[Fact]
@@ -262,7 +262,7 @@ public class TopMenuTests
 			Application.Frame(0);
 		}
 		Assert.Equal("Menu", Application.loadedLevelName);
-		Assert.Equal(MenuUIManager.UIState.ShopWeaponUpgradeState, Menu.UIState_0);
+		Assert.Equal(MenuUIManager.UIState.ShopWeaponUpgradeState, Menu.CurrentState);
 	}
 
 	[Fact]
@@ -409,7 +409,7 @@ public class TopMenuTests
 		Top.UseSummoner.ClickCancel();
 		Assert.False(Top.UseSummoner.gameObject.active);
 		Assert.True(Top.Boolean_1);
-		Assert.Equal(GameInUIManager.State.GameOverState, Game.State_0);
+		Assert.Equal(GameInUIManager.State.GameOverState, Game.CurrentState);
 	}
 
 	[Fact]
@@ -426,8 +426,8 @@ public class TopMenuTests
 	}
 
 	[Theory]
-	[InlineData("Menu", "set_UIState_0 ShowMissionState", "feature view 0")]
-	[InlineData("Menu", "set_UIState_0 ShopWeaponUpgradeState", null)]
+	[InlineData("Menu", "set_CurrentState ShowMissionState", "feature view 0")]
+	[InlineData("Menu", "set_CurrentState ShopWeaponUpgradeState", null)]
 	[InlineData("Level1", "SetState GamePauseState", "feature view 1")]
 	[InlineData("Level1", "SetState GamePreOverState", null)]
 	public void ClosingTheLastDialogShowsTheFeatureViewOnMissionAndWeaponScreensAndInPause(string scene, string state, string featureView)
@@ -475,18 +475,18 @@ public class TopMenuTests
 	public void BackGoesToThePreviousScreenOrStateUnlessInputIsDisabled()
 	{
 		Host.Start("Menu");
-		Menu.UIState_0 = MenuUIManager.UIState.ShowMissionState;
+		Menu.CurrentState = MenuUIManager.UIState.ShowMissionState;
 		Top.isDiableTopInputDestoryNumber = 2;
 		Top.ClickBackButton();
-		Assert.Equal(MenuUIManager.UIState.ShowMissionState, Menu.UIState_0);
+		Assert.Equal(MenuUIManager.UIState.ShowMissionState, Menu.CurrentState);
 		Top.isDiableTopInputDestoryNumber = 1;
 		Top.ClickBackButton();
-		Assert.Equal(MenuUIManager.UIState.ShowMenuState, Menu.UIState_0);
+		Assert.Equal(MenuUIManager.UIState.ShowMenuState, Menu.CurrentState);
 		Host.Start("Level1");
 		Game.SetState(GameInUIManager.State.GamePreOverState);
 		Game.SetState(GameInUIManager.State.GamePauseState);
 		Top.ClickBackButton();
-		Assert.Equal(GameInUIManager.State.GamePreOverState, Game.State_0);
+		Assert.Equal(GameInUIManager.State.GamePreOverState, Game.CurrentState);
 	}
 
 	[Fact]
