@@ -74,7 +74,7 @@ public class UITopMenu : SingletonUnity<UITopMenu>
 
     private bool openButton;
 
-    private List<Int32> dialogList = new List<Int32>();
+    private List<int> dialogList = new List<int>();
 
     private StringBuilder tempStrBuilder = new StringBuilder(128);
 
@@ -641,12 +641,7 @@ public class UITopMenu : SingletonUnity<UITopMenu>
             obj.transform.localScale = Vector3.one;
             uiDialog = obj.GetComponent<UiDialog>();
 
-            object[] ob = new object[]
-            {
-                type + 11
-            };
-
-            this.uiDialog.InitDialog(new Action<object>(YesNotify), new Action<object>(CancelNotify), ob);
+            this.uiDialog.InitDialog(this.YesNotify, this.CancelNotify, new object[] { type + 11 });
         }
 
         this.openButton = false;
